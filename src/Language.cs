@@ -1,0 +1,2 @@
+// Языки, для которых есть файл в Resources/Languages
+public enum Language { Russian, English }
