@@ -70,8 +70,9 @@ public static class Program
 		if (button == null)
 			return false;
 		Buttons[button]();
-		if (Application.loadedLevelName == "LevelLoading" && Scenes.Contains(CryptoSecure.Encrypt.GetString("LevelName")))
-			Load(CryptoSecure.Encrypt.GetString("LevelName"));
+		string next = CryptoSecure.Encrypt.GetString("LevelName");
+		if (Application.loadedLevelName == "LevelLoading" && Scenes.Contains(next))
+			Load(next);
 		return true;
 	}
 
