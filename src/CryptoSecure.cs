@@ -43,7 +43,8 @@ public static class CryptoSecure
 		// A missing key reads "" as in PlayerPrefs.
 		public static string GetString(string key)
 		{
-			return HasKey(key) ? Decode(PlayerPrefs.GetString(Code(key))) : "";
+			string Name = Code(key);
+			return PlayerPrefs.HasKey(Name) ? Decode(PlayerPrefs.GetString(Name)) : "";
 		}
 
 		public static void SetString(string key, string value)

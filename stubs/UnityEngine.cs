@@ -132,8 +132,8 @@ namespace UnityEngine
 				{
 					Values = new Dictionary<string, string>();
 					if (File.Exists(FileName))
-						foreach (string line in File.ReadAllLines(FileName))
-							Values[line.Split('\t')[0]] = line.Split('\t')[1];
+						foreach (string[] pair in File.ReadAllLines(FileName).Select(line => line.Split('\t')))
+							Values[pair[0]] = pair[1];
 				}
 				return Values;
 			}
