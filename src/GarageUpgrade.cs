@@ -46,7 +46,7 @@ public class GarageUpgrade : MonoBehaviour
 				}
 				else
 				{
-									
+					GarageUpgradeLabelBuy.text = LanguageManager.GetText("GarageBuy"); // Денег не хватает: нажатие запустит анимацию
 				}
 			}
 			else
@@ -63,7 +63,7 @@ public class GarageUpgrade : MonoBehaviour
 				}
 				else
 				{
-					
+					GarageUpgradeLabelBuy.text = LanguageManager.GetText("GarageBuy"); // Денег не хватает: нажатие запустит анимацию
 				}
 			}
 
@@ -84,7 +84,7 @@ public class GarageUpgrade : MonoBehaviour
 			}
 			else
 			{
-
+				GarageUpgradeLabelBuy.text = LanguageManager.GetText("GarageBuy"); // Денег не хватает: нажатие запустит анимацию
 			}
 		}
 	}

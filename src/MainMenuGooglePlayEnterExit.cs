@@ -29,7 +29,7 @@ public class MainMenuGooglePlayEnterExit : MonoBehaviour
         }
                 
 
-        if (CryptoSecure.Encrypt.GetInt("GooglePlaySing") == 1)
+        else if (CryptoSecure.Encrypt.GetInt("GooglePlaySing") == 1)
         {
             Social.localUser.Authenticate((bool success) => {
                 if (success)
@@ -47,9 +47,9 @@ public class MainMenuGooglePlayEnterExit : MonoBehaviour
             });
         }
 
-        // A callback that has not run yet leaves the state as it was, so one tap does not sign in
-        // and then straight back out.
-        if (CryptoSecure.Encrypt.GetInt("GooglePlaySing") == 2)
+        // Only a state that was 2 before the tap signs out, so a callback that runs at once does
+        // not sign in and then straight back out.
+        else if (CryptoSecure.Encrypt.GetInt("GooglePlaySing") == 2)
         {
             ((PlayGamesPlatform)Social.Active).SignOut();
             GPInfoText.text = LanguageManager.GetText("MainMenuGPEnter");
