@@ -13,7 +13,7 @@ public class ButtonLanguage : MonoBehaviour
 	{
 		TextName = gameObject.GetComponent<Text>();
 		GameObjectName = gameObject.name;
-		TextName.text = LanguageManager.GetText(SceneName + string.Empty + GameObjectName);
+		TextName.text = LanguageManager.GetText(SceneName + GameObjectName);
 	
 	}
 
@@ -25,6 +25,6 @@ public class ButtonLanguage : MonoBehaviour
 	{
 		TextName = gameObject.GetComponent<Text>();
 		GameObjectName = gameObject.name;
-		TextName.text = LanguageManager.GetText(SceneName + string.Empty + GameObjectName);
+		TextName.text = LanguageManager.GetText(SceneName + GameObjectName);
 	}
 }

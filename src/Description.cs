@@ -13,7 +13,7 @@ public class Description : MonoBehaviour
 
 		TextName = GetComponent<Text>();
 
-		TextName.text = LanguageManager.GetText(SceneName + string.Empty + NameInLM);
+		TextName.text = LanguageManager.GetText(SceneName + NameInLM);
 	
 	}
 					

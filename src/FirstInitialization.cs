@@ -62,9 +62,9 @@ public class FirstInitialization : MonoBehaviour {
 
 				for (int j = 1; j < CarsNameArray.Length; j++)
 				{
-					if (CryptoSecure.Encrypt.HasKey(CarsNameArray[j] + string.Empty + CarsUpgradeArray[i]) == false) // Это на случай когда не купленно 
+					if (CryptoSecure.Encrypt.HasKey(CarsNameArray[j] + CarsUpgradeArray[i]) == false) // Это на случай когда не купленно 
 					{
-						CryptoSecure.Encrypt.SetString(CarsNameArray[j] + string.Empty + CarsUpgradeArray[i], "NotBuyed");// Записывает нулевой апргрейд у всех машин 
+						CryptoSecure.Encrypt.SetString(CarsNameArray[j] + CarsUpgradeArray[i], "NotBuyed");// Записывает нулевой апргрейд у всех машин 
 					}
 				}
 			}
@@ -72,10 +72,10 @@ public class FirstInitialization : MonoBehaviour {
 			{
 				for (int j = 1; j < CarsNameArray.Length; j++)
 				{
-					if (CryptoSecure.Encrypt.HasKey(CarsNameArray[j] + string.Empty + CarsUpgradeArray[i]) == false) // Это на случай когда не купленно 
+					if (CryptoSecure.Encrypt.HasKey(CarsNameArray[j] + CarsUpgradeArray[i]) == false) // Это на случай когда не купленно 
 					{
 						// Every other upgrade starts at level 0 for every car.
-						CryptoSecure.Encrypt.SetFloat(CarsNameArray[j] + string.Empty + CarsUpgradeArray[i], 0 * CryptoSecure.D);// Записывает нулевой апргрейд у всех машин 
+						CryptoSecure.Encrypt.SetFloat(CarsNameArray[j] + CarsUpgradeArray[i], 0 * CryptoSecure.D);// Записывает нулевой апргрейд у всех машин 
 					}
 				}
 			}

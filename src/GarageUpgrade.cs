@@ -36,11 +36,11 @@ public class GarageUpgrade : MonoBehaviour
 			{
 				// Cost of the next level is the base price + UpdatePrice·level. For example, Wheel
 				// at level 3 costs (15 + 30·3)·D = 105·D.
-				if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) / CryptoSecure.D && CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) / CryptoSecure.D < MaxUpgrade) // Проверка на хватание денег и не превышоного максимального левела 
+				if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) / CryptoSecure.D && CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) / CryptoSecure.D < MaxUpgrade) // Проверка на хватание денег и не превышоного максимального левела 
 				{	
 					GarageUpgradeLabelBuy.text = LanguageManager.GetText("GarageBuy"); // Запись в текст 
 				}
-				else if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) / CryptoSecure.D )
+				else if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) / CryptoSecure.D )
 				{	
 					GarageUpgradeLabelBuy.text = LanguageManager.GetText("GarageBuyed"); // Запись в текст
 				}
@@ -53,11 +53,11 @@ public class GarageUpgrade : MonoBehaviour
 			{
 				// "Gas" divides its stored value by 10, so a stored 40 means four steps. The cap
 				// of 200 therefore allows 20 steps, matching MaxUpgrade.
-				if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) / 10 && CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) < 200) // Проверка на хватание денег и не превышоного максимального левела 
+				if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) / 10 && CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) < 200) // Проверка на хватание денег и не превышоного максимального левела 
 				{	
 					GarageUpgradeLabelBuy.text = LanguageManager.GetText("GarageBuy"); // Запись в текст 
 				}
-				else if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) / 10)
+				else if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) / 10)
 				{	
 					GarageUpgradeLabelBuy.text = LanguageManager.GetText("GarageBuyed"); // Запись в текст
 				}
@@ -74,7 +74,7 @@ public class GarageUpgrade : MonoBehaviour
 		{
 			// Only a "NotBuyed" dial can be bought. Once it is bought, enough money shows the
 			// "bought" label instead.
-			if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") && CryptoSecure.Encrypt.GetString(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) == "NotBuyed") 
+			if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") && CryptoSecure.Encrypt.GetString(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) == "NotBuyed") 
 			{	
 				GarageUpgradeLabelBuy.text = LanguageManager.GetText("GarageBuy"); // Запись в текст 
 			}
@@ -100,24 +100,24 @@ public class GarageUpgrade : MonoBehaviour
 			{
 				// This price is in display units. It is multiplied by D again when money is
 				// deducted.
-				UpgradePriceFormul = CryptoSecure.Encrypt.GetFloat (UpgradeName + "Price") / CryptoSecure.D + UpdatePrice / CryptoSecure.D * (CryptoSecure.Encrypt.GetFloat (CryptoSecure.Encrypt.GetString ("CarName") + string.Empty + UpgradeName) / CryptoSecure.D);
+				UpgradePriceFormul = CryptoSecure.Encrypt.GetFloat (UpgradeName + "Price") / CryptoSecure.D + UpdatePrice / CryptoSecure.D * (CryptoSecure.Encrypt.GetFloat (CryptoSecure.Encrypt.GetString ("CarName") + UpgradeName) / CryptoSecure.D);
 
 					
 
 
 				// The price and the level cap are rechecked here, so a stale label cannot allow a
 				// purchase past level 20.
-				if (CryptoSecure.Encrypt.GetFloat ("Money") >= CryptoSecure.Encrypt.GetFloat (UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat (CryptoSecure.Encrypt.GetString ("CarName") + string.Empty + UpgradeName) / CryptoSecure.D && CryptoSecure.Encrypt.GetFloat (CryptoSecure.Encrypt.GetString ("CarName") + string.Empty + UpgradeName) / CryptoSecure.D < MaxUpgrade) 
+				if (CryptoSecure.Encrypt.GetFloat ("Money") >= CryptoSecure.Encrypt.GetFloat (UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat (CryptoSecure.Encrypt.GetString ("CarName") + UpgradeName) / CryptoSecure.D && CryptoSecure.Encrypt.GetFloat (CryptoSecure.Encrypt.GetString ("CarName") + UpgradeName) / CryptoSecure.D < MaxUpgrade) 
 				{
 
 					// Adding 1·D keeps the stored level in the same scaled form that the level
 					// display divides by D.
-					CryptoSecure.Encrypt.SetFloat (CryptoSecure.Encrypt.GetString ("CarName") + string.Empty + UpgradeName, CryptoSecure.Encrypt.GetFloat (CryptoSecure.Encrypt.GetString ("CarName") + string.Empty + UpgradeName) + 1 * CryptoSecure.D); // Замена и проверка 
+					CryptoSecure.Encrypt.SetFloat (CryptoSecure.Encrypt.GetString ("CarName") + UpgradeName, CryptoSecure.Encrypt.GetFloat (CryptoSecure.Encrypt.GetString ("CarName") + UpgradeName) + 1 * CryptoSecure.D); // Замена и проверка 
 
 					CryptoSecure.Encrypt.SetFloat ("Money", CryptoSecure.Encrypt.GetFloat ("Money") - UpgradePriceFormul * CryptoSecure.D); // Редактирование денег
 				}
 
-				else if (CryptoSecure.Encrypt.GetFloat ("Money") >= CryptoSecure.Encrypt.GetFloat (UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat (CryptoSecure.Encrypt.GetString ("CarName") + string.Empty + UpgradeName) / CryptoSecure.D) 
+				else if (CryptoSecure.Encrypt.GetFloat ("Money") >= CryptoSecure.Encrypt.GetFloat (UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat (CryptoSecure.Encrypt.GetString ("CarName") + UpgradeName) / CryptoSecure.D) 
 				{
 					GarageUpgradeLabelBuy.text = LanguageManager.GetText("GarageBuyed"); // Запись в текст
 				}
@@ -129,17 +129,17 @@ public class GarageUpgrade : MonoBehaviour
 			else 
 			{
 				// Uses the same /10 step scaling as the "Gas" check above.
-				UpgradePriceFormul = CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") / CryptoSecure.D + UpdatePrice / CryptoSecure.D * (CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) / 10);
+				UpgradePriceFormul = CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") / CryptoSecure.D + UpdatePrice / CryptoSecure.D * (CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) / 10);
 
-				if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) / 10 && CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) < 200) // Проверка на хватание денег и не превышоного максимального левела 
+				if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) / 10 && CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) < 200) // Проверка на хватание денег и не превышоного максимального левела 
 				{
 					// "Gas" advances by 10 raw units per purchase, not by D.
-					CryptoSecure.Encrypt.SetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName, CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) + 10); // Замена и проверка 
+					CryptoSecure.Encrypt.SetFloat(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName, CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) + 10); // Замена и проверка 
 
 					CryptoSecure.Encrypt.SetFloat("Money", CryptoSecure.Encrypt.GetFloat("Money") - UpgradePriceFormul * CryptoSecure.D); // Редактирование денег
 				}
 
-				else if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) / 10)
+				else if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") + UpdatePrice * CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) / 10)
 				{
 					GarageUpgradeLabelBuy.text = LanguageManager.GetText("GarageBuyed"); // Запись в текст
 				}
@@ -158,11 +158,11 @@ public class GarageUpgrade : MonoBehaviour
 			// "EngineDial" has a flat price with no per-level increment.
 			UpgradePriceFormul = CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price")  / CryptoSecure.D;
 			 
-			if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") && CryptoSecure.Encrypt.GetString(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName) == "NotBuyed") 
+			if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat(UpgradeName + "Price") && CryptoSecure.Encrypt.GetString(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName) == "NotBuyed") 
 			{	
 				// The state is written before money is deducted. Both writes happen only inside
 				// the checked branch.
-				CryptoSecure.Encrypt.SetString(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + UpgradeName, "Buyed"); // Замена и проверка 
+				CryptoSecure.Encrypt.SetString(CryptoSecure.Encrypt.GetString("CarName") + UpgradeName, "Buyed"); // Замена и проверка 
 
 				CryptoSecure.Encrypt.SetFloat("Money", CryptoSecure.Encrypt.GetFloat("Money") - UpgradePriceFormul * CryptoSecure.D); // Редактирование денег  
 			}

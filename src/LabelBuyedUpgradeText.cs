@@ -12,20 +12,20 @@ public class LabelBuyedUpgradeText : MonoBehaviour
 	public void Start()
 	{
 		TextName = gameObject.GetComponent<Text>();
-		GameObjectName = gameObject.name;;
+		GameObjectName = gameObject.name;
 
 		// Каждый раз при запуске левел будет увеличиватся и записятся в текст по формуле 
 		if(GameObjectName == "Gas") 
 		{
 			// "Gas" raw value / 100, rounded to one decimal, times 10 gives its step count. For
 			// example, a stored 40 shows 4 / 20.
-			TextName.text = System.Math.Round(CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + GameObjectName) / 100, 1) * 10 + " / " + GarageUpgrade.MaxUpgrade;
+			TextName.text = System.Math.Round(CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + GameObjectName) / 100, 1) * 10 + " / " + GarageUpgrade.MaxUpgrade;
 		}
 
 		else 
 		{
 			// For other upgrades, the stored level·D divided by D gives the level.
-			TextName.text = CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + GameObjectName) / CryptoSecure.D + " / " + GarageUpgrade.MaxUpgrade;
+			TextName.text = CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + GameObjectName) / CryptoSecure.D + " / " + GarageUpgrade.MaxUpgrade;
 		}
 	}
 }

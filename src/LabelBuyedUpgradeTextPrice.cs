@@ -15,17 +15,17 @@ public class LabelBuyedUpgradeTextPrice : MonoBehaviour
 		GameObjectName = gameObject.name;
 			
 		// The "Gas" price label hides once its step count reaches MaxUpgrade.
-		if(GameObjectName == "Gas" && System.Math.Round(CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + GameObjectName) / 100, 1) * 10 >= GarageUpgrade.MaxUpgrade)			
+		if(GameObjectName == "Gas" && System.Math.Round(CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + GameObjectName) / 100, 1) * 10 >= GarageUpgrade.MaxUpgrade)			
 		{
 			gameObject.SetActive(false);
 		}
-		else if(GameObjectName == "Gas" && System.Math.Round(CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + GameObjectName) / 100, 1) * 10 < GarageUpgrade.MaxUpgrade)
+		else if(GameObjectName == "Gas" && System.Math.Round(CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + GameObjectName) / 100, 1) * 10 < GarageUpgrade.MaxUpgrade)
 		{
 			// The "Gas" next-step price in display units: base + UpdatePrice/D · raw/10.
-			TextName.text = (CryptoSecure.Encrypt.GetFloat(GameObjectName + "Price") / CryptoSecure.D + GarageUpgrade.UpdatePrice / CryptoSecure.D * (CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + GameObjectName) / 10)).ToString();
+			TextName.text = (CryptoSecure.Encrypt.GetFloat(GameObjectName + "Price") / CryptoSecure.D + GarageUpgrade.UpdatePrice / CryptoSecure.D * (CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + GameObjectName) / 10)).ToString();
 
 		}		
-		else if(CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + GameObjectName) / CryptoSecure.D >= GarageUpgrade.MaxUpgrade || CryptoSecure.Encrypt.GetString(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + GameObjectName) ==  "Buyed") // Проверка видимости если левел равенн максимальному
+		else if(CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + GameObjectName) / CryptoSecure.D >= GarageUpgrade.MaxUpgrade || CryptoSecure.Encrypt.GetString(CryptoSecure.Encrypt.GetString("CarName") + GameObjectName) ==  "Buyed") // Проверка видимости если левел равенн максимальному
 		{	
 			if(GameObjectName != "Gas")
 			{
@@ -40,7 +40,7 @@ public class LabelBuyedUpgradeTextPrice : MonoBehaviour
 			{
 				if(GameObjectName != "Gas")
 				{
-					TextName.text = (CryptoSecure.Encrypt.GetFloat(GameObjectName + "Price") / CryptoSecure.D + GarageUpgrade.UpdatePrice / CryptoSecure.D * (CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + string.Empty + GameObjectName) / CryptoSecure.D)).ToString();
+					TextName.text = (CryptoSecure.Encrypt.GetFloat(GameObjectName + "Price") / CryptoSecure.D + GarageUpgrade.UpdatePrice / CryptoSecure.D * (CryptoSecure.Encrypt.GetFloat(CryptoSecure.Encrypt.GetString("CarName") + GameObjectName) / CryptoSecure.D)).ToString();
 				}
 			}
 			else 

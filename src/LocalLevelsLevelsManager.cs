@@ -45,7 +45,7 @@ public class LocalLevelsLevelsManager : MonoBehaviour
 
                 CryptoSecure.Encrypt.SetString(LevelNameString, "Buyed");
 
-                LocalLevelsTextLabelBuy.text = LanguageManager.GetText("LocalLevelsBuy").ToString();
+                LocalLevelsTextLabelBuy.text = LanguageManager.GetText("LocalLevelsBuy");
                 LocalLevelsBuy.SetActive(false);
             }
             else
