@@ -75,24 +75,24 @@ public class GaragePaintingCost : MonoBehaviour
 		if(CryptoSecure.Encrypt.GetFloat("Money") >= CryptoSecure.Encrypt.GetFloat("PaintCoastPrice")) 
 		{
 
-			GameObject[] TagETS = GameObject.FindGameObjectsWithTag("ColorGroupBody"); // Для цветовой группы кузова
+			GameObject[] BodyDetails = GameObject.FindGameObjectsWithTag("ColorGroupBody"); // Для цветовой группы кузова
 
-			foreach (GameObject TagET in TagETS) 
+			foreach (GameObject Detail in BodyDetails) 
 			{
-				GarageColorChoose TagChoose = TagET.GetComponent<GarageColorChoose>();
+				GarageColorChoose DetailColor = Detail.GetComponent<GarageColorChoose>();
 
-				TagChoose.SetColor();
+				DetailColor.SetColor();
 			}
 				
-			GameObject[] TagETSDoor = GameObject.FindGameObjectsWithTag("ColorGroupDoor"); // Для цветовой группы дверей
+			GameObject[] DoorDetails = GameObject.FindGameObjectsWithTag("ColorGroupDoor"); // Для цветовой группы дверей
 
 
-			foreach (GameObject TagET in TagETSDoor) 
+			foreach (GameObject Detail in DoorDetails) 
 			{
 
-				GarageColorChoose TagChoose = TagET.GetComponent<GarageColorChoose>();
+				GarageColorChoose DetailColor = Detail.GetComponent<GarageColorChoose>();
 
-				TagChoose.SetColor();
+				DetailColor.SetColor();
 			}
 
 			// Money is deducted only after every tagged detail has applied its colour.

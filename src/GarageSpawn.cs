@@ -25,9 +25,9 @@ public class GarageSpawn : MonoBehaviour
 	/// Sets the buy/choose label from the car's stored state. Any state other than "Buyed" or
 	/// "NotBuyed" leaves the label unchanged.
 	/// </summary>
-	public void NamePrefabCar (GameObject NameCar) // Определяет имя 
+	public void NamePrefabCar (GameObject PrefabCar) // Определяет имя 
 	{
-		Car = NameCar; // Запись имени 
+		Car = PrefabCar; // Запись машины 
 		CarNameString = Car.name;
 		if (CryptoSecure.Encrypt.GetString(CarNameString) == "Buyed") // Если купленно
 		{
