@@ -127,7 +127,7 @@ public class FirstInitialization : MonoBehaviour {
 		// Типа чтоб первый клик не был громким
 		if (CryptoSecure.Encrypt.HasKey("SoundButton") == false)
 		{
-			// Seeded only when absent. It is not read in the code shown here.
+			// Seeded only when absent; none of these scripts reads it.
 			CryptoSecure.Encrypt.SetInt("SoundButton", 2);
 		}
 

@@ -12,9 +12,7 @@ public class GaragePaintingCost : MonoBehaviour
 {
 
 
-	string CurrentColorGroup;// Текущая переменная для групировки деталей 
 	public ColorPicker Picker;// Палитра цветов 
-	private string GameObjectName;// Имя обекта  
 
 	private Text TextName; // Текст
 
