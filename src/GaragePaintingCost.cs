@@ -77,9 +77,9 @@ public class GaragePaintingCost : MonoBehaviour
 
 			foreach (GameObject Detail in BodyDetails) 
 			{
-				GarageColorChoose DetailColor = Detail.GetComponent<GarageColorChoose>();
+				GarageColorChoose ColorChoose = Detail.GetComponent<GarageColorChoose>();
 
-				DetailColor.SetColor();
+				ColorChoose.SetColor();
 			}
 				
 			GameObject[] DoorDetails = GameObject.FindGameObjectsWithTag("ColorGroupDoor"); // Для цветовой группы дверей
@@ -88,9 +88,9 @@ public class GaragePaintingCost : MonoBehaviour
 			foreach (GameObject Detail in DoorDetails) 
 			{
 
-				GarageColorChoose DetailColor = Detail.GetComponent<GarageColorChoose>();
+				GarageColorChoose ColorChoose = Detail.GetComponent<GarageColorChoose>();
 
-				DetailColor.SetColor();
+				ColorChoose.SetColor();
 			}
 
 			// Money is deducted only after every tagged detail has applied its colour.
